@@ -442,8 +442,7 @@ namespace CaldaRa
         private void buttonSave_Click(object sender, EventArgs e)
         {            
             string email = textBoxEmail.Text;
-            Regex regEmailChecker = new Regex("\\w+([-+.']\\w+)*@\\w+([-.]\\w+)*\\.\\w+([-.]\\w+)*");
-            bool correctEmail = regEmailChecker.IsMatch(email);
+            bool correctEmail = Utils.IsCorrectEmail(email);
             if (!correctEmail)
             {
                 MessageUtils.ShowErrorMessage("WrongEmail");

@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.Text.RegularExpressions;
 using Microsoft.Win32;
 using CaldaRa.Properties;
 
@@ -18,6 +19,14 @@ namespace CaldaRa
                 registryValue = Registry.GetValue("HKEY_CURRENT_USER" + reg, "BuyURL", null);
 
             return (null == registryValue) ? string.Empty : registryValue.ToString();
+        }
+
+        /// <summary>
+        /// The e-mail check of every form that takes an address.
+        /// </summary>
+        public static bool IsCorrectEmail(string email)
+        {
+            return new Regex("\\w+([-+.']\\w+)*@\\w+([-.]\\w+)*\\.\\w+([-.]\\w+)*").IsMatch(email);
         }
 
         public static void OpenActivateLink()
