@@ -104,13 +104,14 @@ namespace CaldaRa.Tests
             Find<Control>(parent, name).Text = text;
         }
 
-        public static void PumpUntil(Func<bool> done)
+        public static void PumpUntil(Func<bool> done, bool pump = true)
         {
             DateTime end = DateTime.Now.AddSeconds(30);
             while (!done())
             {
                 Assert.True(DateTime.Now < end, "timed out");
-                Application.DoEvents();
+                if (pump)
+                    Application.DoEvents();
                 Thread.Sleep(10);
             }
         }
@@ -159,12 +160,6 @@ namespace CaldaRa.Tests
                 });
                 return;
             }
-        }
-
-        public void WaitFor(int count)
-        {
-            Ui.PumpUntil(() => error != null || Messages.Count >= count);
-            Dispose();
         }
 
         public void Dispose()
