@@ -133,6 +133,9 @@ namespace CaldaRa.Tests
                 Scan();
             Assert.Equal(new[] { "ScanCompletedTextMessage" }, dialogs.Messages);
             Assert.Equal(new[] { 101, 102, 103 }, Account(id).Items.Select(i => i.ID).OrderBy(i => i));
+            RSConfiguration stored = new RSConfiguration();
+            Assert.True(new ConfigurationReader().Load("Configuration.xml", stored));
+            Assert.Equal(new[] { "1001", "1002", "1003" }, stored.Items.Select(i => i.LocationID).OrderBy(i => i));
             Assert.True(Account(id).ScanDate > DateTime.Now.AddMinutes(-1));
         }
 
