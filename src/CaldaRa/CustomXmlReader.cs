@@ -98,9 +98,8 @@ namespace CaldaRa
 
         protected void AddParameter(XmlElement parent, string name, double value)
         {
-            // The "0.#" format keeps one decimal and rounds the rest, so 2.46 is written as "2.5"
-            // and is read back with less precision.
-            AddParameter(parent, name, value.ToString("0.#", NumberFormatInfo.InvariantInfo));
+            // The round-trip format, so ReadDoubleParameter reads back the same value.
+            AddParameter(parent, name, value.ToString("R", NumberFormatInfo.InvariantInfo));
         }
 
         protected void AddParameter(XmlElement parent, string name, int value)

@@ -535,7 +535,17 @@ namespace CaldaRa
 
 
                 XmlDocument doc = new XmlDocument();
-                doc.LoadXml(itemsInfo);
+                try
+                {
+                    doc.LoadXml(itemsInfo);
+                }
+                catch (XmlException)
+                {
+                    // GetItemsInfo gives an empty string when the service cannot be reached.
+                    labelProcessing.Text = "";
+                    MessageUtils.ShowErrorMessage("ConnectionError");
+                    return;
+                }
 
                 // ChildNodes[1] is the second top-level node of the reply. Its first child holds
                 // the new items and its second the old ones. Each item needs itemId and locationId
@@ -595,6 +605,8 @@ namespace CaldaRa
                 bool isAddedNewItems = WSConnector.SaveUserData(RSConfiguration.Instance, RSConfiguration.Instance.Items);
                 if(!isAddedNewItems)
                 {
+                    // Emptied again, so the next scan is a first scan and saves the items.
+                    RSConfiguration.Instance.Items.Clear();
                     MessageUtils.ShowErrorMessage("ConnectionError");
                     return;
                 }
@@ -779,8 +791,8 @@ namespace CaldaRa
 
         private void linkLabelTellFriend_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {            
-            Form frm = new RecommendForm();
-            frm.ShowDialog(Program.MainForm);
+            using (Form frm = new RecommendForm())
+                frm.ShowDialog(Program.MainForm);
         }
 
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)

@@ -16,11 +16,13 @@ namespace CaldaRa
         /// </summary>
         public static void ShowTextMessage(string messageCode, string headerCode, string linkCode)
         {
-            ScanCompleteForm scanCompleteForm = new ScanCompleteForm();
-            scanCompleteForm.HeaderCode = headerCode;
-            scanCompleteForm.MessageCode = messageCode;
-            scanCompleteForm.LinkTextCode = linkCode;
-            scanCompleteForm.ShowDialog(Program.MainForm);
+            using (ScanCompleteForm scanCompleteForm = new ScanCompleteForm())
+            {
+                scanCompleteForm.HeaderCode = headerCode;
+                scanCompleteForm.MessageCode = messageCode;
+                scanCompleteForm.LinkTextCode = linkCode;
+                scanCompleteForm.ShowDialog(Program.MainForm);
+            }
         }
 
         public static void ShowErrorMessage(string messageCode)
@@ -39,12 +41,14 @@ namespace CaldaRa
         /// </summary>
         internal static DialogResult ShowQuestionMessage(string messageCode)
         {
-            ScanCompleteForm scanCompleteForm = new ScanCompleteForm();
-            scanCompleteForm.HeaderCode = "MainFormTitle";
-            scanCompleteForm.MessageCode = messageCode;
-            scanCompleteForm.Buttons = MessageBoxButtons.YesNo;
-            scanCompleteForm.ShowDialog(Program.MainForm);
-            return scanCompleteForm.DialogResult;
+            using (ScanCompleteForm scanCompleteForm = new ScanCompleteForm())
+            {
+                scanCompleteForm.HeaderCode = "MainFormTitle";
+                scanCompleteForm.MessageCode = messageCode;
+                scanCompleteForm.Buttons = MessageBoxButtons.YesNo;
+                scanCompleteForm.ShowDialog(Program.MainForm);
+                return scanCompleteForm.DialogResult;
+            }
         }
     }
 }

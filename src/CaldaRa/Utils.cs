@@ -26,7 +26,7 @@ namespace CaldaRa
         /// </summary>
         public static bool IsCorrectEmail(string email)
         {
-            return new Regex("\\w+([-+.']\\w+)*@\\w+([-.]\\w+)*\\.\\w+([-.]\\w+)*").IsMatch(email);
+            return new Regex("^\\w+([-+.']\\w+)*@\\w+([-.]\\w+)*\\.\\w+([-.]\\w+)*$").IsMatch(email);
         }
 
         public static void OpenActivateLink()

@@ -94,8 +94,9 @@ namespace ZalnoBex
         //scan progress (here for updating progress bars)
         public int ScanProgress
         {
-            // Percentage of counted items; 50 of 200 gives 25.
-            get { return (int)((float)m_ScanProgress / (float)m_TotalNumberOfItems * 100); }
+            // Percentage of counted items; 50 of 200 gives 25. Capped at 100 like the event value,
+            // and 0 before anything is counted.
+            get { return (m_TotalNumberOfItems == 0) ? 0 : Math.Min(100, (int)((float)m_ScanProgress / (float)m_TotalNumberOfItems * 100)); }
         }
 
         /// <summary>
@@ -114,7 +115,10 @@ namespace ZalnoBex
             Microsoft.Win32.RegistryKey Wow6432Key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Wow6432Node");
             bool Is64Bit = false;
             if (Wow6432Key != null)
+            {
                 Is64Bit = true;
+                Wow6432Key.Close();
+            }
 
             OperatingSystem osInfo = Environment.OSVersion;
 
@@ -173,9 +177,13 @@ namespace ZalnoBex
                 throw (new ApplicationException("RegisterEngine can only be called during the instance setup phase"));
             }
 
-            // An engine with the same Name replaces the earlier one.
+            // An engine with the same Name replaces the earlier one, and its handler is detached
+            // so an engine registered twice reports each item once.
             if (m_engines.ContainsKey(engine.Name))
+            {
+                m_engines[engine.Name].ScanEngineGotItem -= new ScanEngineGotItemDelegate(engine_ScanEngineGotItem);
                 m_engines.Remove(engine.Name);
+            }
 
             m_engines.Add(engine.Name, engine);
             engine.ScanEngineGotItem += new ScanEngineGotItemDelegate(engine_ScanEngineGotItem);
@@ -265,7 +273,10 @@ namespace ZalnoBex
             // With nothing to scan, no thread starts and the result is false.
             if (m_TotalNumberOfItems != 0 )
             {
-                // Start returns at once; status becomes Scanning inside ScanFunc, not here.
+                // Start returns at once; status becomes Scanning here, before the thread runs, so a
+                // Cancel right after Start is not lost.
+                m_CancelThread = false;
+                m_ScanStatus = ScanStatus.Scanning;
                 m_ActiveThread = new Thread(new ThreadStart(ScanFunc));
                 m_ActiveThread.Start();
                 return true;
@@ -292,6 +303,8 @@ namespace ZalnoBex
             {
                 if (m_CurrentlyScanning != null)
                 {
+                    // Set first, so ScanFunc sees it whenever the engine returns.
+                    m_CancelThread = true;
                     m_CurrentlyScanning.Cancel();
                     DateTime first = DateTime.Now;
                     DateTime second = first.AddSeconds(2);
@@ -346,10 +359,7 @@ namespace ZalnoBex
         /// </summary>
         private void ScanFunc()
         {
-            m_CancelThread = false;
-
             m_Results = new Dictionary<String, ScanResult>();
-            m_ScanStatus = ScanStatus.Scanning;
 
             // Captured only here; SerializeToXML writes an empty operatingsystem before any scan.
             m_OsVersion = GetOsVersion();
@@ -378,7 +388,7 @@ namespace ZalnoBex
                 if (this.ScanProgressUpdated != null)
                 {
                     ScanProgressEventArgs e1 = new ScanProgressEventArgs();
-                    e1.progress = (int)((float)m_ScanProgress / (float)m_TotalNumberOfItems * 100);
+                    e1.progress = ScanProgress;
                     ScanProgressUpdated(this, e1);
                 }
 

@@ -278,6 +278,28 @@ namespace CaldaRa.Tests
         }
 
         [Fact]
+        public void ServiceLostDuringTheScanShowsConnectionError()
+        {
+            StoreUser("lost", true);
+            Start();
+            TestEnvironment.UseService("http://localhost:1/RSWebService/Service.asmx");
+            try
+            {
+                using (Dialogs dialogs = new Dialogs())
+                {
+                    Ui.Click(form, "buttonScan");
+                    Ui.PumpUntil(() => dialogs.Messages.Count > 0);
+                    Assert.Equal(new[] { "ConnectionError" }, dialogs.Messages);
+                }
+                Assert.NotEqual(Resources.GetString("PleaseWait"), Ui.Find<Label>(form, "labelProcessing").Text);
+            }
+            finally
+            {
+                TestEnvironment.UseService(TestEnvironment.Url);
+            }
+        }
+
+        [Fact]
         public void ClosingTheWindowDuringAScanCancelsIt()
         {
             StoreUser("close", true);

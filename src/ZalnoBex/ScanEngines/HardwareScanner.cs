@@ -65,12 +65,13 @@ namespace ZalnoBex.ScanEngines
         /// </summary>
         public override ScanResultItem GetNextItem()
         {
+            RegistryKey RegKeyInfo = null, RegKeyInfo1 = null, RegKeyInfo2 = null;
             try
             {
                 basekey = Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\Enum");
-                RegistryKey RegKeyInfo = basekey.OpenSubKey(basekey.GetSubKeyNames()[CurrentMainKeyIndex]);
-                RegistryKey RegKeyInfo1 = RegKeyInfo.OpenSubKey(RegKeyInfo.GetSubKeyNames()[CurrentSubKeyIndex]);
-                RegistryKey RegKeyInfo2 = RegKeyInfo1.OpenSubKey(RegKeyInfo1.GetSubKeyNames()[0]);
+                RegKeyInfo = basekey.OpenSubKey(basekey.GetSubKeyNames()[CurrentMainKeyIndex]);
+                RegKeyInfo1 = RegKeyInfo.OpenSubKey(RegKeyInfo.GetSubKeyNames()[CurrentSubKeyIndex]);
+                RegKeyInfo2 = RegKeyInfo1.OpenSubKey(RegKeyInfo1.GetSubKeyNames()[0]);
                 HardwareScannerResultItem item = null;
                 item = GetItem(RegKeyInfo2);
                 RegKeyInfo2.Close();
@@ -89,7 +90,10 @@ namespace ZalnoBex.ScanEngines
             catch
             {
                 // A main key with no children throws on indexing; this path moves past it after
-                // one null result.
+                // one null result, and closes the keys opened so far.
+                foreach (RegistryKey key in new RegistryKey[] { RegKeyInfo2, RegKeyInfo1, RegKeyInfo, basekey })
+                    if (key != null)
+                        key.Close();
                 CurrentSubKeyIndex++;
                 if (CurrentSubKeyIndex >= SubKeyIndexCount[CurrentMainKeyIndex])
                 {
@@ -111,81 +115,86 @@ namespace ZalnoBex.ScanEngines
                 return null;
 
             // Driver holds a path relative to Control\Class.
-            RegistryKey Browse_Hardware = Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\Control\\Class\\" + c.ToString());
-
-            if (Browse_Hardware == null)
-                return null;
-
-            HardwareScannerResultItem item = new HardwareScannerResultItem();
-
-            if (Browse_Hardware.GetValue("DriverVersion").ToString() == "")
+            using (RegistryKey Browse_Hardware = Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\Control\\Class\\" + c.ToString()))
             {
-                return null;
-            }
-            if (Browse_Hardware.GetValue("DriverVersion") != null)
-            {
-                item.Version = Browse_Hardware.GetValue("DriverVersion").ToString();
-            }
-            else return null;
+                if (Browse_Hardware == null)
+                    return null;
 
-            if (Browse_Hardware.GetValue("DriverDate") != null)
-            {
-                item.DriverDate = Browse_Hardware.GetValue("DriverDate").ToString();
-            }
+                HardwareScannerResultItem item = new HardwareScannerResultItem();
 
-            if (m3.GetValue("HardwareID") != null)
-            {
-                // HardwareID is a multi-string value; only its first entry is used.
-                item.UniqueID = (m3.GetValue("HardwareID") as string[])[0];
-
-
-                //check for intel chipset value
-                if (item.UniqueID.Contains("PCI\\VEN_8086"))
+                if (Browse_Hardware.GetValue("DriverVersion") != null && Browse_Hardware.GetValue("DriverVersion").ToString() == "")
                 {
-                    String Chipset = null;
-                    // When InfInst exists, its version replaces the DriverVersion read above.
-                    RegistryKey Browse_Chipset = Registry.LocalMachine.OpenSubKey("Software\\Intel\\InfInst");
-                    if (Browse_Chipset != null)
+                    return null;
+                }
+                if (Browse_Hardware.GetValue("DriverVersion") != null)
+                {
+                    item.Version = Browse_Hardware.GetValue("DriverVersion").ToString();
+                }
+                else return null;
+
+                if (Browse_Hardware.GetValue("DriverDate") != null)
+                {
+                    item.DriverDate = Browse_Hardware.GetValue("DriverDate").ToString();
+                }
+
+                if (m3.GetValue("HardwareID") != null)
+                {
+                    // HardwareID is a multi-string value; only its first entry is used.
+                    item.UniqueID = (m3.GetValue("HardwareID") as string[])[0];
+
+
+                    //check for intel chipset value
+                    if (item.UniqueID.Contains("PCI\\VEN_8086"))
                     {
-                        Chipset = Browse_Chipset.GetValue("version").ToString();
-                        item.Version = Chipset;
+                        String Chipset = null;
+                        // When InfInst holds a version, it replaces the DriverVersion read above.
+                        RegistryKey Browse_Chipset = Registry.LocalMachine.OpenSubKey("Software\\Intel\\InfInst");
+                        if (Browse_Chipset != null)
+                        {
+                            if (Browse_Chipset.GetValue("version") != null)
+                            {
+                                Chipset = Browse_Chipset.GetValue("version").ToString();
+                                item.Version = Chipset;
+                            }
+                            Browse_Chipset.Close();
+                        }
+                    }
+
+                    // Hashes run from most to least specific. "A&SUBSYS_12345678&REV_01" gives hashes
+                    // of the full ID, "A&SUBSYS_12345678", "A&SUBSYS_12345" and "A". An ID without
+                    // &SUBSYS_ gets only the first hash.
+                    String DeviceId = item.UniqueID;
+                    String REGISTER_SEARCHPATH = MD5_Hash(DeviceId);
+                    int FIRST_SUBSYS_OCCURANCE = DeviceId.IndexOf("&SUBSYS_");
+                    if (FIRST_SUBSYS_OCCURANCE > -1) //skip mumbo jumbo after significant data
+                    {
+                        int REV_OCCURANCE = DeviceId.IndexOf("&REV_");
+                        if (REV_OCCURANCE > -1)
+                            REGISTER_SEARCHPATH = REGISTER_SEARCHPATH + "," + MD5_Hash(item.UniqueID.Substring(0, DeviceId.IndexOf("&REV_")));
+                        // +13 keeps "&SUBSYS_" plus the next five characters.
+                        REGISTER_SEARCHPATH = REGISTER_SEARCHPATH + "," + MD5_Hash(item.UniqueID.Substring(0, item.UniqueID.IndexOf("&SUBSYS_") + 13));
+                        REGISTER_SEARCHPATH = REGISTER_SEARCHPATH + "," + MD5_Hash(item.UniqueID.Substring(0, item.UniqueID.IndexOf("&SUBSYS_")));
+                    }
+                    item.hwidhash = REGISTER_SEARCHPATH;
+                }
+                else return null;
+
+                if (m3.GetValue("FriendlyName") != null)
+                {
+                    item.FriendlyName = m3.GetValue("FriendlyName").ToString();
+                }
+            
+                // Falls back to the class DriverDesc; FriendlyName stays null when neither value
+                // exists.
+                if (String.IsNullOrEmpty(item.FriendlyName))
+                {
+                    if (Browse_Hardware.GetValue("DriverDesc") != null)
+                    {
+                        item.FriendlyName = Browse_Hardware.GetValue("DriverDesc").ToString();
                     }
                 }
-
-                // Hashes run from most to least specific. "A&SUBSYS_12345678&REV_01" gives hashes
-                // of the full ID, "A&SUBSYS_12345678", "A&SUBSYS_12345" and "A". An ID without
-                // &SUBSYS_ gets only the first hash.
-                String DeviceId = item.UniqueID;
-                String REGISTER_SEARCHPATH = MD5_Hash(DeviceId);
-                int FIRST_SUBSYS_OCCURANCE = DeviceId.IndexOf("&SUBSYS_");
-                if (FIRST_SUBSYS_OCCURANCE > -1) //skip mumbo jumbo after significant data
-                {
-                    int REV_OCCURANCE = DeviceId.IndexOf("&REV_");
-                    if (REV_OCCURANCE > -1)
-                        REGISTER_SEARCHPATH = REGISTER_SEARCHPATH + "," + MD5_Hash(item.UniqueID.Substring(0, DeviceId.IndexOf("&REV_")));
-                    // +13 keeps "&SUBSYS_" plus the next five characters.
-                    REGISTER_SEARCHPATH = REGISTER_SEARCHPATH + "," + MD5_Hash(item.UniqueID.Substring(0, item.UniqueID.IndexOf("&SUBSYS_") + 13));
-                    REGISTER_SEARCHPATH = REGISTER_SEARCHPATH + "," + MD5_Hash(item.UniqueID.Substring(0, item.UniqueID.IndexOf("&SUBSYS_")));
-                }
-                item.hwidhash = REGISTER_SEARCHPATH;
+                return item;
             }
-            else return null;
-
-            if (m3.GetValue("FriendlyName") != null)
-            {
-                item.FriendlyName = m3.GetValue("FriendlyName").ToString();
-            }
-            
-            // Falls back to the class DriverDesc; FriendlyName stays null when neither value
-            // exists.
-            if (String.IsNullOrEmpty(item.FriendlyName))
-            {
-                if (Browse_Hardware.GetValue("DriverDesc") != null)
-                {
-                    item.FriendlyName = Browse_Hardware.GetValue("DriverDesc").ToString();
-                }
-            }
-            return item;
         }
 
         int CurrentMainKeyIndex = 0;
