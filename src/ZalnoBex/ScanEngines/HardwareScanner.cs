@@ -46,11 +46,11 @@ namespace ZalnoBex.ScanEngines
             int i = 0;
             foreach (string RegKey in subKeyArray)
             {
-                RegistryKey RegKeyInfo = basekey.OpenSubKey(RegKey);
+                RegistryKey enumeratorKey = basekey.OpenSubKey(RegKey);
                 // The item total is the sum of second-level subkeys, one per device.
-                m_KeysCount = m_KeysCount + RegKeyInfo.SubKeyCount;
-                SubKeyIndexCount[i++] = RegKeyInfo.SubKeyCount;
-                RegKeyInfo.Close();
+                m_KeysCount = m_KeysCount + enumeratorKey.SubKeyCount;
+                SubKeyIndexCount[i++] = enumeratorKey.SubKeyCount;
+                enumeratorKey.Close();
             }
             CurrentMainKeyIndex = 0;
             CurrentSubKeyIndex = 0;
@@ -65,18 +65,17 @@ namespace ZalnoBex.ScanEngines
         /// </summary>
         public override ScanResultItem GetNextItem()
         {
-            RegistryKey RegKeyInfo = null, RegKeyInfo1 = null, RegKeyInfo2 = null;
+            RegistryKey enumeratorKey = null, deviceKey = null, instanceKey = null;
             try
             {
                 basekey = Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\Enum");
-                RegKeyInfo = basekey.OpenSubKey(basekey.GetSubKeyNames()[CurrentMainKeyIndex]);
-                RegKeyInfo1 = RegKeyInfo.OpenSubKey(RegKeyInfo.GetSubKeyNames()[CurrentSubKeyIndex]);
-                RegKeyInfo2 = RegKeyInfo1.OpenSubKey(RegKeyInfo1.GetSubKeyNames()[0]);
-                HardwareScannerResultItem item = null;
-                item = GetItem(RegKeyInfo2);
-                RegKeyInfo2.Close();
-                RegKeyInfo1.Close();
-                RegKeyInfo.Close();
+                enumeratorKey = basekey.OpenSubKey(basekey.GetSubKeyNames()[CurrentMainKeyIndex]);
+                deviceKey = enumeratorKey.OpenSubKey(enumeratorKey.GetSubKeyNames()[CurrentSubKeyIndex]);
+                instanceKey = deviceKey.OpenSubKey(deviceKey.GetSubKeyNames()[0]);
+                HardwareScannerResultItem item = GetItem(instanceKey);
+                instanceKey.Close();
+                deviceKey.Close();
+                enumeratorKey.Close();
                 basekey.Close();
 
                 CurrentSubKeyIndex++;
@@ -91,7 +90,7 @@ namespace ZalnoBex.ScanEngines
             {
                 // A main key with no children throws on indexing; this path moves past it after
                 // one null result, and closes the keys opened so far.
-                foreach (RegistryKey key in new RegistryKey[] { RegKeyInfo2, RegKeyInfo1, RegKeyInfo, basekey })
+                foreach (RegistryKey key in new RegistryKey[] { instanceKey, deviceKey, enumeratorKey, basekey })
                     if (key != null)
                         key.Close();
                 CurrentSubKeyIndex++;
@@ -108,55 +107,53 @@ namespace ZalnoBex.ScanEngines
         /// Returns null when Driver is missing or empty, the class key is absent, there is no
         /// DriverVersion, or there is no HardwareID.
         /// </summary>
-        HardwareScannerResultItem GetItem(RegistryKey m3)
+        HardwareScannerResultItem GetItem(RegistryKey instanceKey)
         {
-            Object c = m3.GetValue("Driver");
-            if (c == null || c.ToString().Length <= 0)
+            Object driver = instanceKey.GetValue("Driver");
+            if (driver == null || driver.ToString().Length <= 0)
                 return null;
 
             // Driver holds a path relative to Control\Class.
-            using (RegistryKey Browse_Hardware = Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\Control\\Class\\" + c.ToString()))
+            using (RegistryKey classKey = Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\Control\\Class\\" + driver.ToString()))
             {
-                if (Browse_Hardware == null)
+                if (classKey == null)
                     return null;
 
                 HardwareScannerResultItem item = new HardwareScannerResultItem();
 
-                if (Browse_Hardware.GetValue("DriverVersion") != null && Browse_Hardware.GetValue("DriverVersion").ToString() == "")
+                if (classKey.GetValue("DriverVersion") != null && classKey.GetValue("DriverVersion").ToString() == "")
                 {
                     return null;
                 }
-                if (Browse_Hardware.GetValue("DriverVersion") != null)
+                if (classKey.GetValue("DriverVersion") != null)
                 {
-                    item.Version = Browse_Hardware.GetValue("DriverVersion").ToString();
+                    item.Version = classKey.GetValue("DriverVersion").ToString();
                 }
                 else return null;
 
-                if (Browse_Hardware.GetValue("DriverDate") != null)
+                if (classKey.GetValue("DriverDate") != null)
                 {
-                    item.DriverDate = Browse_Hardware.GetValue("DriverDate").ToString();
+                    item.DriverDate = classKey.GetValue("DriverDate").ToString();
                 }
 
-                if (m3.GetValue("HardwareID") != null)
+                if (instanceKey.GetValue("HardwareID") != null)
                 {
                     // HardwareID is a multi-string value; only its first entry is used.
-                    item.UniqueID = (m3.GetValue("HardwareID") as string[])[0];
+                    item.UniqueID = (instanceKey.GetValue("HardwareID") as string[])[0];
 
 
                     //check for intel chipset value
                     if (item.UniqueID.Contains("PCI\\VEN_8086"))
                     {
-                        String Chipset = null;
                         // When InfInst holds a version, it replaces the DriverVersion read above.
-                        RegistryKey Browse_Chipset = Registry.LocalMachine.OpenSubKey("Software\\Intel\\InfInst");
-                        if (Browse_Chipset != null)
+                        RegistryKey chipsetKey = Registry.LocalMachine.OpenSubKey("Software\\Intel\\InfInst");
+                        if (chipsetKey != null)
                         {
-                            if (Browse_Chipset.GetValue("version") != null)
+                            if (chipsetKey.GetValue("version") != null)
                             {
-                                Chipset = Browse_Chipset.GetValue("version").ToString();
-                                item.Version = Chipset;
+                                item.Version = chipsetKey.GetValue("version").ToString();
                             }
-                            Browse_Chipset.Close();
+                            chipsetKey.Close();
                         }
                     }
 
@@ -164,33 +161,33 @@ namespace ZalnoBex.ScanEngines
                     // of the full ID, "A&SUBSYS_12345678", "A&SUBSYS_12345" and "A". An ID without
                     // &SUBSYS_ gets only the first hash.
                     String DeviceId = item.UniqueID;
-                    String REGISTER_SEARCHPATH = MD5_Hash(DeviceId);
-                    int FIRST_SUBSYS_OCCURANCE = DeviceId.IndexOf("&SUBSYS_");
-                    if (FIRST_SUBSYS_OCCURANCE > -1) //skip mumbo jumbo after significant data
+                    String hwidHashes = MD5_Hash(DeviceId);
+                    int subsysIndex = DeviceId.IndexOf("&SUBSYS_");
+                    if (subsysIndex > -1) //skip mumbo jumbo after significant data
                     {
-                        int REV_OCCURANCE = DeviceId.IndexOf("&REV_");
-                        if (REV_OCCURANCE > -1)
-                            REGISTER_SEARCHPATH = REGISTER_SEARCHPATH + "," + MD5_Hash(item.UniqueID.Substring(0, DeviceId.IndexOf("&REV_")));
+                        int revIndex = DeviceId.IndexOf("&REV_");
+                        if (revIndex > -1)
+                            hwidHashes = hwidHashes + "," + MD5_Hash(item.UniqueID.Substring(0, DeviceId.IndexOf("&REV_")));
                         // +13 keeps "&SUBSYS_" plus the next five characters.
-                        REGISTER_SEARCHPATH = REGISTER_SEARCHPATH + "," + MD5_Hash(item.UniqueID.Substring(0, item.UniqueID.IndexOf("&SUBSYS_") + 13));
-                        REGISTER_SEARCHPATH = REGISTER_SEARCHPATH + "," + MD5_Hash(item.UniqueID.Substring(0, item.UniqueID.IndexOf("&SUBSYS_")));
+                        hwidHashes = hwidHashes + "," + MD5_Hash(item.UniqueID.Substring(0, item.UniqueID.IndexOf("&SUBSYS_") + 13));
+                        hwidHashes = hwidHashes + "," + MD5_Hash(item.UniqueID.Substring(0, item.UniqueID.IndexOf("&SUBSYS_")));
                     }
-                    item.hwidhash = REGISTER_SEARCHPATH;
+                    item.hwidhash = hwidHashes;
                 }
                 else return null;
 
-                if (m3.GetValue("FriendlyName") != null)
+                if (instanceKey.GetValue("FriendlyName") != null)
                 {
-                    item.FriendlyName = m3.GetValue("FriendlyName").ToString();
+                    item.FriendlyName = instanceKey.GetValue("FriendlyName").ToString();
                 }
             
                 // Falls back to the class DriverDesc; FriendlyName stays null when neither value
                 // exists.
                 if (String.IsNullOrEmpty(item.FriendlyName))
                 {
-                    if (Browse_Hardware.GetValue("DriverDesc") != null)
+                    if (classKey.GetValue("DriverDesc") != null)
                     {
-                        item.FriendlyName = Browse_Hardware.GetValue("DriverDesc").ToString();
+                        item.FriendlyName = classKey.GetValue("DriverDesc").ToString();
                     }
                 }
                 return item;
