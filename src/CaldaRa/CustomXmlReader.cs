@@ -74,8 +74,7 @@ namespace CaldaRa
         protected static bool ReadBoolParameter(XmlNode xmlNode, string parameterName)
         {
             // bool.Parse accepts only "True" or "False" in any case, so "1" or "yes" throw.
-            bool returnValue = bool.Parse(ReadParameter(xmlNode, parameterName));
-            return returnValue;
+            return bool.Parse(ReadParameter(xmlNode, parameterName));
         }
 
         protected static double ReadDoubleParameter(XmlNode xmlNode, string parameterName)

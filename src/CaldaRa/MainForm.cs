@@ -449,8 +449,8 @@ namespace CaldaRa
                 return;
             }
 
-            // The mapping is 0 = when available, 1 = weekly, 2 = monthly. Line 447 casts it
-            // straight to SendMeAlertsPeriod, so the enum values must keep this order.
+            // The mapping is 0 = when available, 1 = weekly, 2 = monthly. It is cast straight to
+            // SendMeAlertsPeriod below, so the enum values must keep this order.
             int periodIndex =  (radioButtonAsNew.Checked) ? 0 : ((radioButtonWeekly.Checked) ? 1 : 2);
 
             bool result = WSConnector.SetUserSettings(RSConfiguration.Instance, periodIndex, email);

@@ -306,11 +306,10 @@ namespace ZalnoBex
                     // Set first, so ScanFunc sees it whenever the engine returns.
                     m_CancelThread = true;
                     m_CurrentlyScanning.Cancel();
-                    DateTime first = DateTime.Now;
-                    DateTime second = first.AddSeconds(2);
+                    DateTime deadline = DateTime.Now.AddSeconds(2);
                     // Spins until ScanFunc clears m_CurrentlyScanning, which it does once the
                     // engine returns.
-                    while (second > DateTime.Now)
+                    while (deadline > DateTime.Now)
                     {
                         if (m_CurrentlyScanning == null)
                         {
